@@ -12,7 +12,7 @@ public class MenuScene : MonoBehaviour
     void Start()
     {
         Time.timeScale = 1;
-        isSound = PlayerPrefsX.GetBool("sesAcikmi", false);
+        isSound = PlayerPrefsX.GetBool("sesAcikmi", true);
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
     }
@@ -44,7 +44,7 @@ public class MenuScene : MonoBehaviour
     {
         // Toggles the saved choice rather than the field, so the stored value decides the new
         // state.
-        isSound = PlayerPrefsX.GetBool("sesAcikmi", false);
+        isSound = PlayerPrefsX.GetBool("sesAcikmi", true);
         isSound = !isSound;
         PlayerPrefsX.SetBool("sesAcikmi", isSound);
     }
