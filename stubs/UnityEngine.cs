@@ -136,7 +136,7 @@ namespace UnityEngine
             {
                 foreach (var c in g.parts.OfType<MonoBehaviour>())
                 {
-                    if (!g.active || !GameObject.all.Contains(g))
+                    if (!g.active)
                     {
                         continue;
                     }
