@@ -42,9 +42,11 @@ public class admobDontkill60sn : MonoBehaviour
         // Timer in seconds, reset to zero after each ad, so an ad comes roughly once a minute.
         if (_sofar > 60)
         {
+            reklamObjesi?.Destroy();
             reklamObjesi = new InterstitialAd("ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX");
             reklamObjesi.AdClosed += YeniReklamAl;
             YeniReklamAl(null, null);
+            StopAllCoroutines();
             StartCoroutine(ReklamiGoster());
 
             _sofar = 0;

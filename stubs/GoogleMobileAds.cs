@@ -1,4 +1,4 @@
-// Stand-in for the Google Mobile Ads SDK: an ad loads at once and prints when shown.
+// Stand-in for the Google Mobile Ads SDK: an ad loads at once, prints when shown or destroyed and is closed at once.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -33,6 +33,8 @@ namespace GoogleMobileAds.Api
         }
 
         public void LoadAd(AdRequest request) => Console.WriteLine($"banner {size} shown at {position}");
+
+        public void Destroy() => Console.WriteLine("banner destroyed");
     }
 
     public class InterstitialAd
@@ -49,7 +51,8 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded() => loaded;
 
-        // The player closes it at once.
+        public void Destroy() => Console.WriteLine("interstitial destroyed");
+
         public void Show()
         {
             Console.WriteLine("interstitial shown");

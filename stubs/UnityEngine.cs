@@ -29,6 +29,8 @@ namespace UnityEngine
         internal List<IEnumerator> routines = new List<IEnumerator>();
 
         public void StartCoroutine(IEnumerator routine) => routines.Add(routine);
+
+        public void StopAllCoroutines() => routines.Clear();
     }
 
     public class GameObject : Object
@@ -47,7 +49,6 @@ namespace UnityEngine
             all.Add(this);
         }
 
-        // Only when its parents are.
         public bool active
         {
             get => self && (parent == null || parent.active);
@@ -119,6 +120,7 @@ namespace UnityEngine
 
         public static void LoadLevel(int index)
         {
+            GameObject.all.Where(g => !g.kept).SelectMany(g => g.parts.OfType<MonoBehaviour>()).Where(c => c.started).ToList().ForEach(c => Call(c, "OnDestroy"));
             GameObject.all.RemoveAll(g => !g.kept);
             loadedLevel = index;
             levels[index].build();

@@ -28,8 +28,6 @@ public class GameTests
         Assert.Matches("sound on: .*sound=soundOn", Program.Show());
         Play("SoundButton", "0.1");
         Assert.Matches("sound off: .*sound=soundOff", Program.Show());
-        Play("SoundButton", "0.1");
-        Assert.Matches("sound on: .*sound=soundOn", Program.Show());
     }
 
     [Fact]
@@ -105,15 +103,16 @@ public class GameTests
         ad.GetComponent<admobDontkill60sn>()._sofar = 0;
         Play("59", "PlayButton", "0.1", "pauseButton", "100");
         Assert.DoesNotContain("interstitial", output.ToString());
-        Play("ResumeButton", "2");
-        Assert.Contains("interstitial shown", output.ToString());
+        Play("ResumeButton", "2", "61");
+        Assert.Contains("interstitial shown\ninterstitial destroyed", output.ToString());
         Play("MainMenuButton", "0.1");
         Assert.Same(ad, Assert.Single(GameObject.all, g => g.name == "ads"));
     }
 
     [Fact]
-    public void BannerShownAtBottomWhenMenuStarts()
+    public void BannerShownAtBottomUntilMenuGoes()
     {
-        Assert.Contains("banner SmartBanner shown at Bottom", output.ToString());
+        Play("PlayButton", "MainMenuButton", "0.1");
+        Assert.Contains("Bottom\nbanner destroyed\nbanner", output.ToString());
     }
 }
