@@ -30,16 +30,16 @@ public class sirenLight : MonoBehaviour
     void LightOpen()
     {
 
-        for (int namber = 0; namber < lights.Length; namber++)
+        for (int lamp = 0; lamp < lights.Length; lamp++)
         {
 
-            if (namber != i)
+            if (lamp != i)
             {
-                lights[namber].SetActive(false);
+                lights[lamp].SetActive(false);
             }
             else
             {
-                lights[namber].SetActive(true);
+                lights[lamp].SetActive(true);
             }
 
         }
