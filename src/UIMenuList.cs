@@ -14,7 +14,7 @@ public class UIMenuList : MonoBehaviour {
 	void Start(){
 		isPause = false;	//Eth artls false olsun
 		// Defaults to true, so sound starts on when nothing is saved.
-		isSound = PlayerPrefsX.GetBool ("sesAcikmi", true);//playerPrefsX ilk baþta bunu buluyor eðer varsa true diyor sesi kapatanýnda kapatýlcak sesini altor 
+		isSound = PlayerPrefsX.GetBool ("sesAcikmi", true);//playerPrefsX ilk başta bunu buluyor eğer varsa true diyor sesi kapatanında kapatılcak sesini altor 
 		if(!isSound){
 			AudioListener.pause = true;
 			_txt.text = "SOUND OFF";
@@ -68,7 +68,7 @@ public class UIMenuList : MonoBehaviour {
 	}
 
 	public void pauseButton(){
-		isPause = true;	//Eðer pausebuttonaý dokunursam ispauseý trueladým mesela
+		isPause = true;	//Eğer pausebuttonaı dokunursam ispauseı trueladım mesela
 	}
 	public void ResumeButton(){
 		isPause = false;
