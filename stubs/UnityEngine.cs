@@ -15,7 +15,11 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object o) => ((GameObject)o).kept = true;
 
-        public static void Destroy(Object o) => GameObject.all.Remove((GameObject)o);
+        public static void Destroy(GameObject o)
+        {
+            o.parts.OfType<MonoBehaviour>().Where(c => c.started).ToList().ForEach(c => Application.Call(c, "OnDestroy"));
+            GameObject.all.Remove(o);
+        }
     }
 
     public class Component : Object
@@ -120,8 +124,7 @@ namespace UnityEngine
 
         public static void LoadLevel(int index)
         {
-            GameObject.all.Where(g => !g.kept).SelectMany(g => g.parts.OfType<MonoBehaviour>()).Where(c => c.started).ToList().ForEach(c => Call(c, "OnDestroy"));
-            GameObject.all.RemoveAll(g => !g.kept);
+            GameObject.all.Where(g => !g.kept).ToList().ForEach(Object.Destroy);
             loadedLevel = index;
             levels[index].build();
         }
@@ -153,7 +156,7 @@ namespace UnityEngine
             }
         }
 
-        static void Call(MonoBehaviour c, string method) => c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(c, null);
+        internal static void Call(MonoBehaviour c, string method) => c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(c, null);
     }
 }
 
